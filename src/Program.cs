@@ -32,6 +32,7 @@ namespace DovizBar_Updater
             foreach (Process p in proList)
             {
                 p.Kill();
+                p.WaitForExit();
             }
         }
     }
